@@ -1,0 +1,94 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Fires one bullet per frame while Fire1 is held; ammo is the loaded magazine and allAmmo the
+/// reserve.
+/// </summary>
+public class GunScript : MonoBehaviour {
+	
+	public float Speed;
+	public int ammo;
+	public int allAmmo;
+
+	public Transform bulletPos;
+	public Rigidbody Bullet;
+
+	public static bool canShoot;
+	public static bool ammoBox;
+
+	int ammoMin = 5;
+	int ammoMax = 100;
+	int getAmmo;
+
+	bool reloadUntil = false;
+
+	void Start(){
+		// Asks Score to load so Score.Rounds holds the saved magazine size before it is copied
+		// below.
+		Score.LoadB = true;
+		ammo = Score.Rounds;
+		allAmmo = Score.Rounds;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if(allAmmo<0){
+			allAmmo=0;
+		}
+		if(ammoBox){
+			// Random.Range with ints excludes the upper bound, so a box gives 5 to 99 rounds.
+			getAmmo = Random.Range(ammoMin, ammoMax);
+			allAmmo += getAmmo;
+			ammoBox=false;
+		}
+		if(ammo >= Score.Rounds){
+			ammo = Score.Rounds;
+		}
+
+		// The later check wins: canShoot is true whenever ammo is 1 or more, false only at 0.
+		if(ammo <= 1){
+						canShoot = false;
+		}
+		if (ammo >= 1) {
+						canShoot = true;
+				}
+
+		if (Input.GetButton ("Fire1") && canShoot == true) {
+						Rigidbody clone;
+						clone = Instantiate (Bullet, bulletPos.position, bulletPos.rotation) as Rigidbody;
+						clone.AddForce (bulletPos.right * Speed);
+						ammo -=1;
+				}
+		
+		ReloadV ();
+	}
+
+	void ReloadV(){
+		// Reload needs a full magazine's worth in reserve; with less left, R does nothing.
+		if (Input.GetKeyDown(KeyCode.R) && ammo < Score.Rounds && allAmmo>=Score.Rounds)	{
+			reloadUntil = true;
+		}
+		
+		if (reloadUntil == true) {
+						StartCoroutine(ReloadTime());
+						reloadUntil = false;
+				}
+	}
+
+	IEnumerator ReloadTime(){
+		reloadUntil = false;
+		yield return new WaitForSeconds(2);
+		// Adds a whole magazine on top of what is left; Update then clamps ammo to Score.Rounds,
+		// so the leftover rounds are dropped.
+		ammo=ammo+Score.Rounds;
+		allAmmo=allAmmo-Score.Rounds;
+		StopCoroutine ("ReloadTime");
+	}
+
+	void OnGUI(){
+		GUILayout.BeginArea(new Rect(10,10, 200, 25));
+		GUILayout.Box("Ammo: " + ammo.ToString() + " / " + allAmmo.ToString());
+		GUILayout.EndArea();
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+/// <summary>
+/// Runs once on the end screen: converts any pending points and asks Score to save.
+/// </summary>
+public class TheEndScript : MonoBehaviour {
+	
+	void Start(){
+
+		Update1 ();
+	}
+
+	void Update1(){
+		if (Score.newPoints >= 2) {
+			Score.newPoints -= 2;
+			Upgrades.upgrades += 1;
+		}
+
+		Here ();
+	}
+	
+	void Here(){
+				Score.SaveB = true;
+		}
+}
