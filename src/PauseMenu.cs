@@ -40,6 +40,7 @@ public class PauseMenu : MonoBehaviour
 			}
 			if(GUILayout.Button("Exit & Save"))
 			{
+				paused = false;
 				Application.LoadLevel("Menu");
 			}
 			GUILayout.EndArea();

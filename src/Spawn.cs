@@ -24,10 +24,11 @@ public class Spawn : MonoBehaviour {
 
 	void Start(){
 		spawn = true;
+		enemysAlive = 0;
 		}
 	// Update is called once per frame
 	void Update () {
-		// At 16 counted enemies spawning stops for good; nothing shown lowers enemysAlive.
+		// At 16 counted enemies spawning stops for this game; Start clears the count.
 		if (enemysAlive >= 16) {
 			spawn = false;
 			StopAllCoroutines();
