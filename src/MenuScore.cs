@@ -6,7 +6,7 @@ using System.IO;
 /// </summary>
 public class MenuScore : MonoBehaviour {
 
-	public string bestScore;
+	public string bestScore = "";
 	public string path = "C:/Games/War Game/War Game 1/";
 
 	// Use this for initialization
@@ -30,7 +30,7 @@ public class MenuScore : MonoBehaviour {
 	void OnGUI() {
 		GUILayout.BeginArea (new Rect (Screen.width / 2 - 100, Screen.height / 2 - 100, 200, 600));
 		GUILayout.Box ("WAR GAME: 1");
-		// bestScore stays null when the file is missing; ToString on it then throws.
+		// bestScore stays empty when the file is missing.
 		GUILayout.Box ("Best Score: " + bestScore.ToString() );
 		if (GUILayout.Button ("Go Back")) {
 			Application.LoadLevel ("Menu");

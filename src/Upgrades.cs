@@ -9,7 +9,7 @@ public class Upgrades : MonoBehaviour {
 
 	public static bool sh;
 
-	public static int showUp;
+	public static int showUp = 1;
 
 	public string path = "C:/Games/War Game/War Game 1/";
 
