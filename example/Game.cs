@@ -31,7 +31,8 @@ public class Game {
 		string[] words = line.Trim().Split(' ', 2);
 		string arg = words.Length > 1 ? words[1] : "";
 		switch (words[0]) {
-		case "click": Engine.clicked = arg; break;
+		// A second frame draws what the click changed.
+		case "click": Engine.clicked = arg; Run(2); return;
 		case "key": Input.keys.Add(System.Enum.Parse<KeyCode>(arg)); break;
 		case "hold": Input.buttons.Add(arg); break;
 		case "release": Input.buttons.Remove(arg); break;
