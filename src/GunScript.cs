@@ -79,10 +79,9 @@ public class GunScript : MonoBehaviour {
 	IEnumerator ReloadTime(){
 		reloadUntil = false;
 		yield return new WaitForSeconds(2);
-		// Adds a whole magazine on top of what is left; Update then clamps ammo to Score.Rounds,
-		// so the leftover rounds are dropped.
-		ammo=ammo+Score.Rounds;
-		allAmmo=allAmmo-Score.Rounds;
+		// Takes from the reserve only the rounds the magazine lacks, so a second R adds nothing.
+		allAmmo=allAmmo-(Score.Rounds-ammo);
+		ammo=Score.Rounds;
 		StopCoroutine ("ReloadTime");
 	}
 

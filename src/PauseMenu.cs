@@ -41,6 +41,7 @@ public class PauseMenu : MonoBehaviour
 			if(GUILayout.Button("Exit & Save"))
 			{
 				paused = false;
+				Score.SaveB = true;
 				Application.LoadLevel("Menu");
 			}
 			GUILayout.EndArea();

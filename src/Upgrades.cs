@@ -34,8 +34,8 @@ public class Upgrades : MonoBehaviour {
 						//1 UPGRADES
 						if (GUILayout.Button ("Gun Holds 100 Rounds")) {
 								// Each tier checks its own cost, e.g. 100 points for a 100 round
-								// magazine.
-								if (upgrades >= 100) {
+								// magazine, and is sold only to a smaller magazine.
+								if (upgrades >= 100 && Score.Rounds < 100) {
 										upgrades -= 100;
 										Score.Rounds = 100;
 										showUp += 1;
@@ -44,7 +44,7 @@ public class Upgrades : MonoBehaviour {
 			if(showUp > 1){
 						//2 UPGRADES
 						if (GUILayout.Button ("Gun Holds 150 Rounds")) {
-							if (upgrades >= 500) {
+							if (upgrades >= 500 && Score.Rounds < 150) {
 								upgrades -= 500;
 								Score.Rounds = 150;
 									showUp += 1;
@@ -55,7 +55,7 @@ public class Upgrades : MonoBehaviour {
 			if(showUp > 2){
 			//3 UPGRADES
 						if (GUILayout.Button ("Gun Holds 200 Rounds")) {
-							if (upgrades >= 800) {
+							if (upgrades >= 800 && Score.Rounds < 200) {
 								upgrades -= 800;
 								// The last tier does not raise showUp, so no further tier unlocks.
 								Score.Rounds = 200;

@@ -54,12 +54,12 @@ public class LevelTests {
 	[Fact]
 	public void RReloadsAfterTwoSecondsOnlyWithAMagazineInReserve() {
 		using Play play = Level();
-		play.Do("move 0 100 0", "hold Fire1", "wait 0.1", "release Fire1", "key R", "wait 1.9");
+		play.Do("move 0 100 0", "hold Fire1", "wait 0.1", "release Fire1", "key R", "wait 0.5", "key R", "wait 1.4");
 		Assert.Equal("Ammo: 44 / 50", play.Screen);
-		play.Do("wait 0.2");
-		Assert.Equal("Ammo: 50 / 0", play.Screen);
+		play.Do("wait 0.7");
+		Assert.Equal("Ammo: 50 / 44", play.Screen);
 		play.Do("hold Fire1", "release Fire1", "key R", "wait 2.1");
-		Assert.Equal("Ammo: 49 / 0", play.Screen);
+		Assert.Equal("Ammo: 49 / 44", play.Screen);
 	}
 
 	[Fact]
@@ -109,7 +109,9 @@ public class LevelTests {
 		Assert.Equal((at, Quaternion.identity), (enemy.transform.position, play.Player.transform.rotation));
 		play.Do("click Resume Game", "wait 0.1");
 		Assert.NotEqual(at, enemy.transform.position);
-		play.Do("key Escape", "click Exit & Save", "click Start Game");
+		play.Do("key Escape", "click Exit & Save");
+		Assert.True(File.Exists(play.Save + "Game Save.txt"));
+		play.Do("click Start Game");
 		Assert.Equal(("Ammo: 50 / 50", 1f), (play.Screen, Time.timeScale));
 	}
 

@@ -12,7 +12,7 @@ public class StoreTests {
 		File.WriteAllText(save, File.ReadAllText(save).Replace("Upgrade_Points: 0", "Upgrade_Points: 1300"));
 		play.Do("click Upgrades");
 		Assert.Equal("WAR GAME: Store|1300|[Gun Holds 100 Rounds]|[Exit]|100|500|800", play.Screen);
-		play.Do("click Gun Holds 100 Rounds", "click Gun Holds 150 Rounds", "click Gun Holds 200 Rounds");
+		play.Do("click Gun Holds 100 Rounds", "click Gun Holds 150 Rounds", "click Gun Holds 200 Rounds", "click Gun Holds 100 Rounds", "click Gun Holds 150 Rounds");
 		Assert.Equal("WAR GAME: Store|700|[Gun Holds 100 Rounds]|[Gun Holds 150 Rounds]|[Gun Holds 200 Rounds]|[Exit]|100|500|800", play.Screen);
 		play.Do("click Exit", "click Start Game");
 		Assert.Equal("Ammo: 150 / 150", play.Screen);
