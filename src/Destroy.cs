@@ -9,10 +9,10 @@ public class Destroy : MonoBehaviour {
 	public float time;
 
 	void Start(){
-		StartCoroutine (ssd());
+		StartCoroutine (WaitAndDestroy());
 	}
 
-	IEnumerator ssd(){
+	IEnumerator WaitAndDestroy(){
 		yield return new WaitForSeconds(time);
 				Destroy (gameObject);
 	}

@@ -21,7 +21,7 @@ public class GunScript : MonoBehaviour {
 	int ammoMax = 100;
 	int getAmmo;
 
-	bool reloadUntil = false;
+	bool reloadRequested = false;
 
 	void Start(){
 		// Asks Score to load so Score.Rounds holds the saved magazine size before it is copied
@@ -61,23 +61,23 @@ public class GunScript : MonoBehaviour {
 						ammo -=1;
 				}
 		
-		ReloadV ();
+		Reload ();
 	}
 
-	void ReloadV(){
+	void Reload(){
 		// Reload needs a full magazine's worth in reserve; with less left, R does nothing.
 		if (Input.GetKeyDown(KeyCode.R) && ammo < Score.Rounds && allAmmo>=Score.Rounds)	{
-			reloadUntil = true;
+			reloadRequested = true;
 		}
 		
-		if (reloadUntil == true) {
+		if (reloadRequested == true) {
 						StartCoroutine(ReloadTime());
-						reloadUntil = false;
+						reloadRequested = false;
 				}
 	}
 
 	IEnumerator ReloadTime(){
-		reloadUntil = false;
+		reloadRequested = false;
 		yield return new WaitForSeconds(2);
 		// Takes from the reserve only the rounds the magazine lacks, so a second R adds nothing.
 		allAmmo=allAmmo-(Score.Rounds-ammo);

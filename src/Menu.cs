@@ -23,9 +23,9 @@ public class Menu : MonoBehaviour {
 				}
 
 				if (GUILayout.Button ("Upgrades")) {
-			// The store only draws while Upgrades.sh is true, so it must be set before the scene
+			// The store only draws while Upgrades.show is true, so it must be set before the scene
 			// loads.
-			Upgrades.sh = true;
+			Upgrades.show = true;
 						Application.LoadLevel ("Update");
 				}
 

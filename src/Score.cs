@@ -70,18 +70,18 @@ public class Score : MonoBehaviour {
 
 	void Load(){
 		//Rounds
-		StreamReader LoadVsp = File.OpenText(path + "SetUpGame.txt");
-		string readVs = LoadVsp.ReadLine();
-		while(readVs != null){
+		StreamReader loadSetup = File.OpenText(path + "SetUpGame.txt");
+		string readSetup = loadSetup.ReadLine();
+		while(readSetup != null){
 			// int.Parse accepts the leading space left after the colon.
-			string[] entries = readVs.ToString().Split(":"[0]);
+			string[] entries = readSetup.ToString().Split(":"[0]);
 			if(entries[0] == "Setup"){
 				Rounds = int.Parse(entries[1].ToString());
 			}
 			
-			readVs = LoadVsp.ReadLine();
+			readSetup = loadSetup.ReadLine();
 		}
-		LoadVsp.Close();
+		loadSetup.Close();
 
 		// With no save yet, only the setup values apply.
 		if(File.Exists(path + "Game Save.txt")){

@@ -20,26 +20,26 @@ public class Spawn : MonoBehaviour {
 	public GameObject spawnPlace03;
 	public GameObject spawnPlace04;
 	public int EnemySpawned;
-	public static int enemysAlive;
+	public static int enemiesSpawned;
 
 	void Start(){
 		spawn = true;
-		enemysAlive = 0;
+		enemiesSpawned = 0;
 		}
 	// Update is called once per frame
 	void Update () {
 		// At 16 counted enemies spawning stops for this game; Start clears the count.
-		if (enemysAlive >= 16) {
+		if (enemiesSpawned >= 16) {
 			spawn = false;
 			StopAllCoroutines();
 		}
 
 		if (spawn) {
-						Here ();
+						SpawnRound ();
 				} 
 	}
 
-	void Here(){
+	void SpawnRound(){
 		// Each delay is set before its coroutine starts, since the coroutine reads the field when
 		// it first runs.
 		time = Random.Range(minTime, maxTime);
@@ -59,7 +59,7 @@ public class Spawn : MonoBehaviour {
 		yield return new WaitForSeconds(time);
 		Instantiate (spawning, spawnPlace01.transform.position, Quaternion.identity);
 		EnemySpawned +=1;
-		enemysAlive +=1;
+		enemiesSpawned +=1;
 		spawn = true;
 				}
 	
@@ -68,7 +68,7 @@ public class Spawn : MonoBehaviour {
 		yield return new WaitForSeconds(time1T);
 		Instantiate (spawning, spawnPlace02.transform.position, Quaternion.identity);
 		EnemySpawned +=1;
-		enemysAlive +=1;
+		enemiesSpawned +=1;
 		spawn = true;
 	}
 
@@ -77,7 +77,7 @@ public class Spawn : MonoBehaviour {
 		yield return new WaitForSeconds(time2T);
 		Instantiate (spawning, spawnPlace03.transform.position, Quaternion.identity);
 		EnemySpawned +=1;
-		enemysAlive +=1;
+		enemiesSpawned +=1;
 		spawn = true;
 	}
 
@@ -86,7 +86,7 @@ public class Spawn : MonoBehaviour {
 		yield return new WaitForSeconds(time3T);
 		Instantiate (spawning, spawnPlace04.transform.position, Quaternion.identity);
 		EnemySpawned +=1;
-		enemysAlive +=1;
+		enemiesSpawned +=1;
 		spawn = true;
 	}
 

@@ -7,19 +7,19 @@ public class TheEndScript : MonoBehaviour {
 	
 	void Start(){
 
-		Update1 ();
+		ConvertPoints ();
 	}
 
-	void Update1(){
+	void ConvertPoints(){
 		if (Score.newPoints >= 2) {
 			Score.newPoints -= 2;
 			Upgrades.upgrades += 1;
 		}
 
-		Here ();
+		RequestSave ();
 	}
 	
-	void Here(){
+	void RequestSave(){
 				Score.SaveB = true;
 		}
 }

@@ -7,7 +7,7 @@ public class Upgrades : MonoBehaviour {
 
 	public static int upgrades;
 
-	public static bool sh;
+	public static bool show;
 
 	public static int showUp = 1;
 
@@ -27,7 +27,7 @@ public class Upgrades : MonoBehaviour {
 
 
 	void OnGUI() {
-		if (sh) {
+		if (show) {
 						GUILayout.BeginArea (new Rect (Screen.width / 2 - 100, Screen.height / 2 - 100, 200, 600));
 						GUILayout.Box ("WAR GAME: Store");
 						GUILayout.Box (upgrades.ToString ());
@@ -66,7 +66,7 @@ public class Upgrades : MonoBehaviour {
 						if (GUILayout.Button ("Exit")) {
 						Score.SaveB = true;
 						Score.LoadB = true;
-						sh = false;
+						show = false;
 								Application.LoadLevel ("Menu");
 						}
 						GUILayout.EndArea ();

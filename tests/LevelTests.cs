@@ -20,7 +20,7 @@ public class LevelTests {
 		Assert.Contains(Engine.scene, g => g.name.StartsWith("Spawn Place") && Distance(g, first) < 0.01f);
 		play.Do("move 0 100 0", "wait 40");
 		int count = play.Tagged("Enemy").Length;
-		Assert.True(count >= 16 && count == Spawn.enemysAlive);
+		Assert.True(count >= 16 && count == Spawn.enemiesSpawned);
 		play.Do("wait 10");
 		Assert.Equal(count, play.Tagged("Enemy").Length);
 		play.Do("move 0 -200 0", "click Quit Game", "click Start Game");
