@@ -19,7 +19,6 @@ public class GunScript : MonoBehaviour {
 
 	int ammoMin = 5;
 	int ammoMax = 100;
-	int getAmmo;
 
 	bool reloadRequested = false;
 
@@ -38,8 +37,7 @@ public class GunScript : MonoBehaviour {
 		}
 		if(ammoBox){
 			// Random.Range with ints excludes the upper bound, so a box gives 5 to 99 rounds.
-			getAmmo = Random.Range(ammoMin, ammoMax);
-			allAmmo += getAmmo;
+			allAmmo += Random.Range(ammoMin, ammoMax);
 			ammoBox=false;
 		}
 		if(ammo >= Score.Rounds){

@@ -18,9 +18,9 @@ public class MenuScore : MonoBehaviour {
 		string readScore = loadScore.ReadLine();
 		while(readScore != null){
 			// Splits on ':' only, so the value keeps its leading space, e.g. " 12".
-			string[] entries = readScore.ToString().Split(":"[0]);
+			string[] entries = readScore.Split(':');
 			if(entries[0] == "Points"){
-				bestScore = entries[1].ToString();
+				bestScore = entries[1];
 			}
 			readScore = loadScore.ReadLine();
 		}
@@ -31,7 +31,7 @@ public class MenuScore : MonoBehaviour {
 		GUILayout.BeginArea (new Rect (Screen.width / 2 - 100, Screen.height / 2 - 100, 200, 600));
 		GUILayout.Box ("WAR GAME: 1");
 		// bestScore stays empty when the file is missing.
-		GUILayout.Box ("Best Score: " + bestScore.ToString() );
+		GUILayout.Box ("Best Score: " + bestScore);
 		if (GUILayout.Button ("Go Back")) {
 			Application.LoadLevel ("Menu");
 		}

@@ -74,9 +74,9 @@ public class Score : MonoBehaviour {
 		string readSetup = loadSetup.ReadLine();
 		while(readSetup != null){
 			// int.Parse accepts the leading space left after the colon.
-			string[] entries = readSetup.ToString().Split(":"[0]);
+			string[] entries = readSetup.Split(':');
 			if(entries[0] == "Setup"){
-				Rounds = int.Parse(entries[1].ToString());
+				Rounds = int.Parse(entries[1]);
 			}
 			
 			readSetup = loadSetup.ReadLine();
@@ -88,21 +88,21 @@ public class Score : MonoBehaviour {
 	 StreamReader loading = File.OpenText(path + "Game Save.txt");
 		string read = loading.ReadLine();
 		while(read != null){
-			string[] entries = read.ToString().Split(":"[0]);
+			string[] entries = read.Split(':');
 			if(entries[0] == "Rounds"){
-				Rounds = int.Parse(entries[1].ToString());
+				Rounds = int.Parse(entries[1]);
 			}
 
 			if(entries[0] == "RoundLV"){
-				Upgrades.showUp = int.Parse(entries[1].ToString());
+				Upgrades.showUp = int.Parse(entries[1]);
 			}
 
 			if(entries[0] == "Points"){
-				points = int.Parse(entries[1].ToString());
+				points = int.Parse(entries[1]);
 			}
 
 			if(entries[0] == "Upgrade_Points"){
-				Upgrades.upgrades = int.Parse(entries[1].ToString());
+				Upgrades.upgrades = int.Parse(entries[1]);
 			}
 			
 			read = loading.ReadLine();
